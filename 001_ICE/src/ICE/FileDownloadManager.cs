@@ -287,6 +287,7 @@ namespace ICE
             }
             catch (System.Xml.XmlException)
             {
+                stream.Position = 0;
                 return false;
             }
         }
@@ -305,6 +306,7 @@ namespace ICE
             }
             catch (System.Xml.XmlException)
             {
+                stream.Position = 0;
                 return false;
             }
         }

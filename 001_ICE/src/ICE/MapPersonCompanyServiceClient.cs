@@ -13,7 +13,7 @@ namespace ICE
         {
             // A company query is recognised because its text contains "Company" and the company
             // guid. A person query contains "Person" instead, so the branches cannot overlap.
-            if (query.Contains("Company") && query.Contains("475d90f4-6acd-42d8-9ca7-d5dF7c867b1f"))
+            if (query.Contains("Company") && query.Contains("475d90f4-6acd-42d8-9ca7-d5df7c867b1f"))
             {
                 return new[] 
                 {
