@@ -16,7 +16,6 @@ using System.Xml.Linq;
 using System.Windows.Resources;
 
 using ICE.view;
-using ICE.ControlFloor;
 
 namespace IconLibrary
 {

@@ -19,7 +19,6 @@ using System.Windows.Media.Imaging;
 using System.Windows.Resources;
 
 using ICE.view;
-using ICE.ControlFloor;
 
 namespace IconLibrary
 {

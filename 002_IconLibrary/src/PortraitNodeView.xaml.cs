@@ -18,7 +18,6 @@ using System.Windows.Media.Imaging;
 using System.Windows.Resources;
 
 using ICE.view;
-using ICE.ControlFloor;
 
 namespace IconLibrary
 {

@@ -7,7 +7,6 @@ using System;
 using Image = System.Windows.Controls.Image;
 using System.Windows;
 using System.Windows.Controls;
-using ICE.content;
 using ICE;
 using ICE.view;
 using System.Xml.Linq;

@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
-using ICE.content;
 using ICE;
 using ICE.view;
 using System.Xml.Linq;
