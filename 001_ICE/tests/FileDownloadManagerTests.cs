@@ -77,6 +77,29 @@ namespace ICE.Tests
 
             Assert.True(done.WaitOne(Timeout));
             Assert.Equal(new Uri(site.BaseUrl + path), failed);
+
+            // A retry of the same file, once the first try has ended, fails the same way.
+            Assert.True(SpinWait.SpinUntil(() => !manager.GetReport().Contains(path), Timeout));
+            failed = null;
+            done.Reset();
+            manager.DownloadRuntimeFile(new Uri(site.BaseUrl + path), false, true);
+            Assert.True(done.WaitOne(Timeout));
+            Assert.Equal(new Uri(site.BaseUrl + path), failed);
+        }
+
+        [Fact]
+        public void AFailedInitFileRaisesInitFileLoadingFaildedWithoutARuntimeHandler()
+        {
+            FileDownloadManager manager = new FileDownloadManager(new ExternalAssemblyManager());
+            string failed = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            manager.InitFileLoadingFailded += (uri, e) => { failed = uri; done.Set(); };
+
+            manager.AddToInitFileList(site.BaseUrl + "missing.xml");
+            manager.StartLoadingInitFile();
+
+            Assert.True(done.WaitOne(Timeout));
+            Assert.Equal(site.BaseUrl + "missing.xml", failed);
         }
 
         [Fact]

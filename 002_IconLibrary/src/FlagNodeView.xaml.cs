@@ -138,14 +138,14 @@ namespace IconLibrary
             {
                 this.Font = Tool.GetFontFromXml(fontX);
             }
-            // A picture takes precedence: when a picture tag exists, the color tag is never read,
-            // so the icon color is left as it was.
+            // A picture takes precedence: the color tag is read only when there is no picture tag
+            // or its picture could not be shown.
             XElement pic = Tool.GetTag("picture", styleDrawingInformation, nodeDrawingInformation);
             if (pic != null)
             {
                 this.Picture = pic.Value;
             }
-            else
+            if (pic == null || this.Picture != pic.Value)
             {
                 XElement col = Tool.GetTag("color", styleDrawingInformation, nodeDrawingInformation);
                 if (col != null)

@@ -42,15 +42,15 @@ namespace IconLibrary
 					
 					drop=2;
 					if(new_text.Length>letters_per_line){
-						// A 20-letter title becomes its first 16 letters, a line break and the
-						// last 4.
+						// A 20-letter title becomes its first 15 letters, a line break and the
+						// last 5.
 						if(new_text.Length<=letters_per_line*2) {
-							new_text=new_text.Substring(0, letters_per_line+1)+"\n" +new_text.Substring(letters_per_line+1);
+							new_text=new_text.Substring(0, letters_per_line)+"\n" +new_text.Substring(letters_per_line);
 							drop=4;
 						}else {
-							// A 40-letter title becomes its first 16 letters, "[...]" on a new
+							// A 40-letter title becomes its first 15 letters, "[...]" on a new
 							// line and the last 15.
-							new_text=new_text.Substring(0, letters_per_line+1)+"\n[...]"+new_text.Substring(new_text.Length-letters_per_line);
+							new_text=new_text.Substring(0, letters_per_line)+"\n[...]"+new_text.Substring(new_text.Length-letters_per_line);
 							drop=3;
 						}Thickness label_margin=label.Margin;
 						label_margin.Top-=7;

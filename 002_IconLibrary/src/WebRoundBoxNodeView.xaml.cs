@@ -39,13 +39,13 @@ namespace IconLibrary {
 					
 					drop=2;
 					if(new_text.Length>letters_per_line){
-						// A 30-letter title becomes its first 26 letters, a line break and the
-						// last 4, at width 25 × 8 = 200.
+						// A 30-letter title becomes its first 25 letters, a line break and the
+						// last 5, at width 25 × 8 = 200.
 						if(new_text.Length<=letters_per_line*2) {
-							new_text=new_text.Substring(0, letters_per_line+1)+"\n" +new_text.Substring(letters_per_line+1);
+							new_text=new_text.Substring(0, letters_per_line)+"\n" +new_text.Substring(letters_per_line);
 							drop=4;
 						}else {
-							new_text=new_text.Substring(0, letters_per_line+1)+"\n[...]"+new_text.Substring(new_text.Length-letters_per_line);
+							new_text=new_text.Substring(0, letters_per_line)+"\n[...]"+new_text.Substring(new_text.Length-letters_per_line);
 							drop=3;
 						}Thickness label_margin=label.Margin;
 						label_margin.Top-=7;

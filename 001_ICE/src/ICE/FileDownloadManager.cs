@@ -71,7 +71,10 @@ namespace ICE
             }
             catch (Exception e)
             {
-                InitFileLoadingFailded.Invoke(url, e);
+                if (InitFileLoadingFailded != null)
+                {
+                    InitFileLoadingFailded.Invoke(url, e);
+                }
             }
         }
 
@@ -205,8 +208,9 @@ namespace ICE
                 {
                     RuntimeFileLoadingFailed.Invoke(uri, new Exception("The type of this file is not match. Be sure this web site respect the corresponding ICE Xml Schema"));
                 }
-
+                e.Result.Close();
             }
+            selectionParameter.Remove(uri);
 
             if (downloadStateDictionary.ContainsKey((WebClient)sender))
             {
@@ -220,11 +224,9 @@ namespace ICE
             Uri uri = initFileLoaderList[(WebClient)sender];
             if (e.Error != null && !e.Cancelled)
             {
-                if (RuntimeFileLoadingFailed != null) // That is not a mistake. this is not possible to drop init file (because initialization crashed if files loading is not succeeded) -> That use the RuntimeFileLoadingFaildedHandler
+                if (InitFileLoadingFailded != null)
                 {
                     InitFileLoadingFailded.Invoke(uri.ToString(), e.Error);
-                    numberOfInitFilesDownloaded++;
-                    return;
                 }
             }
             else
@@ -255,12 +257,14 @@ namespace ICE
                     }
                     catch (Exception)
                     {
-                        InitFileLoadingFailded.Invoke(uri.ToString(), new Exception("The type of this file is not match. Be sure this web site respect the corresponding ICE Xml Schema or provide valid Silverlight library"));
+                        if (InitFileLoadingFailded != null)
+                        {
+                            InitFileLoadingFailded.Invoke(uri.ToString(), new Exception("The type of this file is not match. Be sure this web site respect the corresponding ICE Xml Schema or provide valid Silverlight library"));
+                        }
                     }
                 }
+                e.Result.Close();
             }
-
-            e.Result.Close();
 
             numberOfInitFilesDownloaded++;
 
