@@ -114,11 +114,11 @@ namespace IconLibrary
                 IconColor = Tool.GetColorFromXml(icolor);
             }
 
-            XElement head_head_text_label_ifont = Tool.GetTag("font", styleDrawingInformation, nodeDrawingInformation);
-            if (head_head_text_label_ifont != null)
+            XElement ifont = Tool.GetTag("font", styleDrawingInformation, nodeDrawingInformation);
+            if (ifont != null)
             {
                 // Applied only when a font tag was returned; otherwise the label keeps its font.
-                Font = Tool.GetFontFromXml(head_head_text_label_ifont);
+                Font = Tool.GetFontFromXml(ifont);
             }
         }
     }

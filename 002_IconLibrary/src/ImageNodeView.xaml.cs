@@ -91,10 +91,10 @@ namespace IconLibrary
                 IconColor = Tool.GetColorFromXml(icolor);
             }
 
-            XElement head_head_text_label_ifont = Tool.GetTag("font", styleDrawingInformation, nodeDrawingInformation);
-            if (head_head_text_label_ifont != null)
+            XElement ifont = Tool.GetTag("font", styleDrawingInformation, nodeDrawingInformation);
+            if (ifont != null)
             {
-                Font = Tool.GetFontFromXml(head_head_text_label_ifont);
+                Font = Tool.GetFontFromXml(ifont);
             }
 
             XElement imageelement = Tool.GetTag("picture", styleDrawingInformation, nodeDrawingInformation);

@@ -107,11 +107,11 @@ namespace IconLibrary
                 IconColor = Tool.GetColorFromXml(icolor);
             }
 
-            XElement head_head_text_label_ifont = Tool.GetTag("font", styleDrawingInformation, nodeDrawingInformation);
-            if (head_head_text_label_ifont != null)
+            XElement ifont = Tool.GetTag("font", styleDrawingInformation, nodeDrawingInformation);
+            if (ifont != null)
             {
                 // Only a returned font tag changes the label; otherwise its font family is kept.
-                Font = Tool.GetFontFromXml(head_head_text_label_ifont);
+                Font = Tool.GetFontFromXml(ifont);
             }
         }
     }

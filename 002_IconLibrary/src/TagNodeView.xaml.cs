@@ -111,12 +111,12 @@ namespace IconLibrary
                 IconColor = Tool.GetColorFromXml(icolor);
             }
 
-            XElement head_head_text_label_ifont = Tool.GetTag("font", styleDrawingInformation, nodeDrawingInformation);
-            if (head_head_text_label_ifont != null)
+            XElement ifont = Tool.GetTag("font", styleDrawingInformation, nodeDrawingInformation);
+            if (ifont != null)
             {
                 // Applied only when a font tag is returned, so a missing tag keeps the current
                 // label font.
-                Font = Tool.GetFontFromXml(head_head_text_label_ifont);
+                Font = Tool.GetFontFromXml(ifont);
             }
         }
     }
