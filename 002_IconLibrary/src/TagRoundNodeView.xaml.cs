@@ -23,14 +23,12 @@ namespace IconLibrary
 			InitializeComponent();
 		}
 		
-		//-------------------------------------------------------------22
-		
 		public virtual string Title
 		{
 			get{ return label.Text;}
-			// drop records the last step reached, so any exception shows it in the label, for
+			// step records the last step reached, so any exception shows it in the label, for
 			// example Error-4 if the failure comes after a two-line split.
-			set{ int drop=1;try{
+			set{ int step=1;try{
 				// Layout only happens while the label still reads "TextBlock"; the next line
 				// replaces that text, so later titles leave the label as it is.
 				if(label.Text=="TextBlock"){label.Text=value;
@@ -40,18 +38,18 @@ namespace IconLibrary
 					
 					double new_width=new_text.Length* width_of_a_letter;
 					
-					drop=2;
+					step=2;
 					if(new_text.Length>letters_per_line){
 						// A 20-letter title becomes its first 15 letters, a line break and the
 						// last 5.
 						if(new_text.Length<=letters_per_line*2) {
 							new_text=new_text.Substring(0, letters_per_line)+"\n" +new_text.Substring(letters_per_line);
-							drop=4;
+							step=4;
 						}else {
 							// A 40-letter title becomes its first 15 letters, "[...]" on a new
 							// line and the last 15.
 							new_text=new_text.Substring(0, letters_per_line)+"\n[...]"+new_text.Substring(new_text.Length-letters_per_line);
-							drop=3;
+							step=3;
 						}Thickness label_margin=label.Margin;
 						label_margin.Top-=7;
 						label.Margin=label_margin;
@@ -61,7 +59,7 @@ namespace IconLibrary
 					label.Height*=2;
 					
 					
-					drop=10;
+					step=10;
 					
 					label.Width=new_width;
 					
@@ -74,11 +72,11 @@ namespace IconLibrary
 					pointe_margin.Left-=background_pre_width-new_width;
 					Pointe.Margin=pointe_margin;
 					
-					drop=17;
+					step=17;
 					
 					TopLine.Width=new_width;
 				} 	} 			catch (Exception )
-				{label.Text="Error-"+drop;}}
+				{label.Text="Error-"+step;}}
 		}
 		
 		public virtual XElement NodeDrawingInformation

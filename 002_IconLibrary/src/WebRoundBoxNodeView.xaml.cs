@@ -19,14 +19,12 @@ namespace IconLibrary {
 			InitializeComponent();
 		}
 		
-		//-------------------------------------------------------------22
-		
 		public virtual string Title
 		{
 			get{ return label.Text;}
-			// drop marks the last step reached, so a failure shows as "Error-" plus that marker in
+			// step marks the last step reached, so a failure shows as "Error-" plus that marker in
 			// the label.
-			set{int drop=1;try{
+			set{int step=1;try{
 				
 				// Layout only happens while the label still reads "TextBlock"; this first
 				// assignment replaces that text, so later titles leave the label as it is.
@@ -37,16 +35,16 @@ namespace IconLibrary {
 					
 					double new_width=new_text.Length* width_of_a_letter;
 					
-					drop=2;
+					step=2;
 					if(new_text.Length>letters_per_line){
 						// A 30-letter title becomes its first 25 letters, a line break and the
 						// last 5, at width 25 × 8 = 200.
 						if(new_text.Length<=letters_per_line*2) {
 							new_text=new_text.Substring(0, letters_per_line)+"\n" +new_text.Substring(letters_per_line);
-							drop=4;
+							step=4;
 						}else {
 							new_text=new_text.Substring(0, letters_per_line)+"\n[...]"+new_text.Substring(new_text.Length-letters_per_line);
-							drop=3;
+							step=3;
 						}Thickness label_margin=label.Margin;
 						label_margin.Top-=7;
 						label.Margin=label_margin;
@@ -56,7 +54,7 @@ namespace IconLibrary {
 					label.Height*=2;
 					
 					
-					drop=10;
+					step=10;
 					
 					label.Width=new_width;
 					
@@ -69,12 +67,12 @@ namespace IconLibrary {
 					corner_margin.Left-=background_pre_width-new_width;
 					RightCorner.Margin=corner_margin;
 					
-					drop=17;
+					step=17;
 					
 					TopLine.Width=new_width;
 				} }
 				catch (Exception )
-				{label.Text="Error-"+drop;}}
+				{label.Text="Error-"+step;}}
 		}
 		
 		public virtual XElement NodeDrawingInformation
