@@ -20,24 +20,14 @@ namespace IconLibrary
             {
                 // Element matches only a direct child with this exact name, not deeper
                 // descendants.
-                XElement port = otherDrawingInformation.Element(tagName);
-
-                if (port != null)
-                {
-                    tag = port;
-                }
+                tag = otherDrawingInformation.Element(tagName);
             }
 
             // The style is consulted only when the other information had no such child, so a
             // specific setting always wins over the style default.
             if (tag == null && styleDrawingInformation != null)
             {
-                XElement port = styleDrawingInformation.Element(tagName);
-
-                if (port != null)
-                {
-                    tag = port;
-                }
+                tag = styleDrawingInformation.Element(tagName);
             }
 
             // Null when neither source holds the tag or both sources are null.
